@@ -96,6 +96,15 @@ public class CommandBox : MonoBehaviour
                 player = GameObject.Find(primeiroParametro).GetComponent<Rigidbody2D>();
 
 
+                // Hands the request to the Interactor that the named robot stands in.
+                foreach (Interactor interactor in FindObjectsOfType<Interactor>())
+                {
+                    if (interactor.GetComponent<Collider2D>().IsTouching(player.GetComponent<Collider2D>()))
+                    {
+                        interactor.parametro_alvo = primeiroParametro;
+                        interactor.interact = true;
+                    }
+                }
             }
 
 

@@ -91,6 +91,7 @@ public class Player_movement : MonoBehaviour
     {
         moving = true;
         this.dest = dest;
+        velX = dest.x - transform.position.x;
 
     }
 
