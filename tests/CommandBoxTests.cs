@@ -31,4 +31,21 @@ public class CommandBoxTests
         Assert.Equal(-10f, interactor.Target.transform.position.y);
         Assert.Same(interactor.buttonOff, sprite.sprite);
     }
+
+    [Fact]
+    public void PularEAndarSemLimites()
+    {
+        Host.Clear();
+        InputField campo = new GameObject("InputField_x").AddComponent<InputField>();
+        new GameObject("CommandBox").AddComponent<CommandBox>();
+        GameObject robo = Cena.Robo("robot", 0);
+        Host.Frame();
+        campo.text = "pular(robot,15)";
+        Cena.Tecla(KeyCode.Return);
+        Assert.Equal(new Vector2(0, 15), robo.GetComponent<Rigidbody2D>().velocity);
+        campo.text = "andar(robot,12)";
+        Cena.Tecla(KeyCode.Return);
+        Host.Run(3);
+        Assert.Equal(12f, robo.transform.position.x, 0.5f);
+    }
 }
