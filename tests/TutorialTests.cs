@@ -42,4 +42,31 @@ public class TutorialTests
         Assert.Equal("frase 14\nfim", cena.monitorTxt.text);
         Assert.Equal(14, cena.index);
     }
+
+    [Fact]
+    public void AsSetasPaginamParaTrasEParaFrente()
+    {
+        Host.Clear();
+        Cena1Script monitor = new GameObject("monitor").AddComponent<Cena1Script>();
+        monitor.monitorTxt = monitor.gameObject.AddComponent<TextMeshPro>();
+        monitor.sentences = new[] { "um", "dois$linhas", "tres" };
+        Clique[] setas = new Clique[2];
+        for (int i = 0; i < 2; i++)
+        {
+            setas[i] = new GameObject("seta").AddComponent<Clique>();
+            setas[i].gameObject.AddComponent<SpriteRenderer>();
+            setas[i].monitor = monitor;
+        }
+        setas[0].maisOuMenos = "menos";
+
+        Host.Click(setas[0].gameObject);
+        Assert.Equal(0, monitor.index);
+        Host.Click(setas[1].gameObject);
+        Assert.Equal("dois\nlinhas", monitor.monitorTxt.text);
+        Host.Click(setas[1].gameObject);
+        Host.Click(setas[1].gameObject);
+        Assert.Equal("tres", monitor.monitorTxt.text);
+        Host.Click(setas[0].gameObject);
+        Assert.Equal(1, monitor.index);
+    }
 }
