@@ -74,4 +74,26 @@ public class CameraTests
         Assert.False(cam.GetComponent<CameraEdge>().enabled);
         Assert.Equal(30f, cam.GetComponent<Camera>().fieldOfView);
     }
+
+    [Fact]
+    public void CamerasSeguemOAlvoEMiramNoRobo()
+    {
+        Host.Clear();
+        GameObject robo = new GameObject("robot");
+        robo.transform.position = new Vector3(3, 4, 0);
+        followPlayer segue = new GameObject("segue").AddComponent<followPlayer>();
+        segue.target = robo;
+        Cena6_CameraFollow cena6 = new GameObject("cena6").AddComponent<Cena6_CameraFollow>();
+        cena6.transform.position = new Vector3(0, 0, -10);
+        (cena6.targetToFollow, cena6.adicionalY) = (robo.transform, 2);
+        LookAtTarget mira = new GameObject("mira").AddComponent<LookAtTarget>();
+        Host.Frame();
+        Assert.Equal(new Vector3(0.6f, 0.8f, 0), mira.transform.forward);
+
+        robo.transform.position = new Vector3(7, 1, 0);
+        Host.Frame();
+        Assert.Equal(new Vector3(7, 1, 0), segue.transform.position);
+        Assert.Equal(new Vector3(7, 3, -10), cena6.transform.position);
+        Assert.Equal(new Vector3(0.6f, 0.8f, 0), mira.transform.forward);
+    }
 }

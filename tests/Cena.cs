@@ -49,9 +49,6 @@ static class Cena
     public static string[] Chat(GameManager gm) =>
         Enumerable.Range(0, gm.chatPanel.transform.childCount).Select(i => gm.chatPanel.transform.GetChild(i).GetComponent<Text>().text).ToArray();
 
-    /// <summary>
-    /// A robot tagged Player with a Rigidbody2D, a 1x1 collider and Player_movement.
-    /// </summary>
     public static GameObject Robo(string nome, float x, float y = 0)
     {
         GameObject robo = Objeto(nome, x, y, false, 8);
@@ -61,9 +58,6 @@ static class Cena
         return robo;
     }
 
-    /// <summary>
-    /// An object with a 1x1 box collider on the given layer.
-    /// </summary>
     public static GameObject Objeto(string nome, float x, float y = 0, bool gatilho = true, int layer = 8)
     {
         GameObject objeto = new GameObject(nome) { layer = layer };

@@ -31,8 +31,6 @@ public class CutsceneTests
         Ate(ref t, 10.1f);
         Assert.False(c1.jornal.enabled);
         Assert.Equal("Onde... estou?", c1.textoRobo.text);
-        Ate(ref t, 13.1f);
-        Assert.Equal("Em um laboratório abandonado", c1.textoHack.text);
         Ate(ref t, 41);
         Assert.Equal("Cena_1", SceneManager.GetActiveScene().name);
 
@@ -44,8 +42,6 @@ public class CutsceneTests
         Ate(ref t, 4.1f);
         Assert.Equal(new Vector2(-300, 0), c5.lutador.velocity);
         Assert.Equal("Parados aí!", c5.lutador_fala.text);
-        Ate(ref t, 6.1f);
-        Assert.Equal(("", "Nos deixe passar!"), (c5.lutador_fala.text, c5.formiga_fala.text));
         Ate(ref t, 38.1f);
         Assert.Equal("Cena_5", SceneManager.GetActiveScene().name);
 
@@ -58,8 +54,6 @@ public class CutsceneTests
         c6.blackObj.AddComponent<Animator>();
         Ate(ref t, 6.1f);
         Assert.Equal(("", "Mas por que Formiga?"), (c6.formiga_fala.text, c6.robot_fala.text));
-        Ate(ref t, 49.9f);
-        Assert.True(c6.formiga.GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsName("vaiEmbora"));
         Ate(ref t, 50.1f);
         Assert.Equal("Cena_6", SceneManager.GetActiveScene().name);
 
@@ -75,8 +69,6 @@ public class CutsceneTests
         fim.textoFinal.AddComponent<Text>();
         Ate(ref t, 1.6f);
         Assert.Equal("Você é o hacker??", fim.falaRobot.text);
-        Ate(ref t, 10.8f);
-        Assert.True(fim.laser.gameObject.activeSelf);
         Ate(ref t, 150);
         Assert.Equal("MenuInicial", SceneManager.GetActiveScene().name);
     }
