@@ -143,7 +143,7 @@ namespace UnityEngine
         }
 
         internal static (Collider2D, Collider2D) Par(Collider2D a, Collider2D b) =>
-            a.GetHashCode() <= b.GetHashCode() ? (a, b) : (b, a);
+            a.id <= b.id ? (a, b) : (b, a);
 
         /// <summary>Enter, Stay and Exit for colliders that start, go on or stop touching, to the scripts of both objects.</summary>
         static void Contatos()

@@ -12,8 +12,11 @@ namespace UnityEngine
 
     public class Object
     {
+        static int contador;
         string nome;
         [NonSerialized] internal bool destruido;
+        /// <summary>Creation order, which orders the pairs of colliders in contact.</summary>
+        internal readonly int id = ++contador;
 
         public virtual string name { get => nome; set => nome = value; }
 
