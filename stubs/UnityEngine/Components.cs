@@ -47,13 +47,11 @@ namespace UnityEngine
     {
         public Collider2D collider;
         public GameObject gameObject => collider.gameObject;
-        public Transform transform => collider.transform;
     }
 
     public struct RaycastHit2D
     {
         public Collider2D collider;
-        public Transform transform => collider?.transform;
     }
 
     public static class Physics2D
