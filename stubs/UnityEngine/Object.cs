@@ -27,7 +27,7 @@ namespace UnityEngine
         public static void Destroy(Object o) => Host.aDestruir.Add(o);
 
         public static T[] FindObjectsOfType<T>() where T : Object =>
-            Host.objetos.Where(g => g.activeInHierarchy).SelectMany(g => g.componentes.OfType<T>()).ToArray();
+            Host.ObjetosAtivos().SelectMany(g => g.GetComponents<T>()).ToArray();
 
         public static T Instantiate<T>(T original) where T : Object => Copia(original, null, null);
         public static T Instantiate<T>(T original, Transform parent) where T : Object => Copia(original, parent, null);
