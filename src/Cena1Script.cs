@@ -6,8 +6,8 @@ using TMPro;
 public class Cena1Script : MonoBehaviour
 {
     /// <summary>
-    /// Static flag shared by every instance; some trigger elsewhere sets it true and each wait step
-    /// below resets it to false so the next wait does not pass at once.
+    /// Static flag shared by every instance; some trigger elsewhere sets it true, and Start and each
+    /// wait step below reset it to false so the next wait does not pass at once.
     /// </summary>
     public static bool encostou = false;
     public TextMeshPro monitorTxt;
@@ -26,6 +26,7 @@ public class Cena1Script : MonoBehaviour
     void Start()
     {
          monitorTxt.text = string.Empty;
+        encostou = false;
         StartCoroutine(Andar());
     }
 

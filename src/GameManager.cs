@@ -311,8 +311,7 @@ public class GameManager : MonoBehaviour
             if (GameObject.Find(primeiroParametro) && GameObject.Find(primeiroParametro).GetComponent<Player_movement>().canMove == true)
             {
                 scriptAttack.attack = true;
-                // After one second, the flag is reset on whichever Attack component scriptAttack
-                // holds at that time.
+                // After one second, the flag is reset on the Attack component raised here.
                 StartCoroutine("Attack_Recebe_Falso", 1);
             }
 
@@ -421,8 +420,9 @@ public class GameManager : MonoBehaviour
     /// </summary>
     IEnumerator Attack_Recebe_Falso(float time)
     {
+        Attack alvo = scriptAttack;
         yield return new WaitForSeconds(time);
-        scriptAttack.attack = false;
+        alvo.attack = false;
     }
     /// <summary>
     /// Re-enables a collider that descer disabled.

@@ -138,6 +138,7 @@ public class AttackTests
     {
         Cena.Console();
         Cena.Robo("robot", 0).AddComponent<Attack>();
+        Cena.Robo("tatu", 20).AddComponent<Attack>();
         GameObject inimigo = Cena.Objeto("inimigo", 0.5f);
         inimigo.tag = "Enemy";
         Host.Run(0.5f);
@@ -146,6 +147,7 @@ public class AttackTests
         Cena.Digita("atacar(robot)");
         Host.Frame();
         Assert.False(inimigo);
+        Cena.Digita("atacar(tatu)");
 
         Host.Run(1f);
         GameObject outro = Cena.Objeto("outro", -0.5f);
