@@ -1,7 +1,8 @@
 // The start: does the part that a Unity scene and its player do for one level. It builds the level's
 // objects as the scene holds them, with the fields set as the Inspector would, then reads standard input:
 // each line is typed into InputField_x and sent with Enter ([up], [down] and [space] press that key),
-// one second of game time runs, and what changed on screen is printed.
+// one frame and then one second of game time run, so that a one-second flag drops before the next line,
+// and what changed on screen is printed.
 using System;
 using System.Collections.Generic;
 using TMPro;
@@ -85,7 +86,7 @@ static class Program
             Host.Press(tecla);
             Host.Frame();
             Host.Release(tecla);
-            Host.Run(0.98f);
+            Host.Run(1f);
 
             Transform chat = gameManager.chatPanel.transform;
             for (; linhasVistas < chat.childCount; linhasVistas++)
