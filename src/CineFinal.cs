@@ -39,8 +39,9 @@ public class CineFinal : MonoBehaviour
     public IEnumerator StartCine()
     {
         cameraPrincipal.GetComponent<Animator>().Play("inicio");
-        // Waits the clip length plus its normalized progress plus 1.5 s. The state read here is
-        // the one active before Play takes effect on the next update.
+        // Play takes effect on the next update, so one frame passes before the wait reads the
+        // opening clip: its length plus its normalized progress plus 1.5 s.
+        yield return null;
         yield return new WaitForSeconds((cameraPrincipal.GetCurrentAnimatorStateInfo(0).length+ cameraPrincipal.GetCurrentAnimatorStateInfo(0).normalizedTime)+1.5f);
         StartCoroutine(FalaRobot());
     }

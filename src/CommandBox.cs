@@ -55,7 +55,7 @@ public class CommandBox : MonoBehaviour
 
                 if (segundoParametro.Contains(","))
                 {
-                    segundoParametro.Replace(',', '.');
+                    segundoParametro = segundoParametro.Replace(',', '.');
                     Debug.Log(segundoParametro);
                 }
 

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 
 public class EndingPlayerCol : MonoBehaviour
@@ -6,6 +7,7 @@ public class EndingPlayerCol : MonoBehaviour
     public int playersToEnd;
     private int charsGotIt;
     private float timing;
+    private Dictionary<GameObject, float> ultimaVez = new Dictionary<GameObject, float>();
 
     private void Update()
     {
@@ -13,13 +15,13 @@ public class EndingPlayerCol : MonoBehaviour
     }
     private void OnTriggerEnter2D(Collider2D collision)
     {
-        // A 2 s gap between counted entries or exits ignores trigger flicker; any event inside
-        // that gap is not counted at all.
-        if(collision.tag == "Player" && timing > 2f)
+        // A 2 s gap between one Player's counted entries or exits ignores trigger flicker; an event
+        // of that Player inside its gap is not counted at all.
+        if(collision.tag == "Player" && timing - ultimaVez.GetValueOrDefault(collision.gameObject, float.NegativeInfinity) > 2f)
         {
             print(collision.name + " CHEGOU");
             charsGotIt++;
-            timing = 0f;
+            ultimaVez[collision.gameObject] = timing;
         }
         // This is checked on every trigger entry, even ones that did not count; the menu is only
         // ever switched on, never off.
@@ -31,11 +33,11 @@ public class EndingPlayerCol : MonoBehaviour
 
     private void OnTriggerExit2D(Collider2D collision)
     {
-        if (collision.tag == "Player" && timing > 2f)
+        if (collision.tag == "Player" && timing - ultimaVez.GetValueOrDefault(collision.gameObject, float.NegativeInfinity) > 2f)
         {
             print(collision.name + " SAIU");
             charsGotIt--;
-            timing = 0f;
+            ultimaVez[collision.gameObject] = timing;
         }
     }
 }

@@ -204,8 +204,8 @@ public class GameManager : MonoBehaviour
 
 
         // Each verb takes name(...) arguments and returns false only for an unknown verb. Missing
-        // commas or parentheses, a non-numeric value or a name not in the scene throw before the
-        // counter is incremented.
+        // commas or parentheses, a non-numeric value or, in pular and andar, a name not in the
+        // scene throw before the counter is incremented.
         if (texto.StartsWith("pular("))
         {
 
@@ -220,7 +220,7 @@ public class GameManager : MonoBehaviour
 
             if (segundoParametro.Contains(","))
             {
-                segundoParametro.Replace(',', '.');
+                segundoParametro = segundoParametro.Replace(',', '.');
                 Debug.Log(segundoParametro);
             }
             // Heights above 10 are capped at 10; no lower bound is applied.
@@ -307,7 +307,7 @@ public class GameManager : MonoBehaviour
 
             int c = texto.IndexOf(")");
             string primeiroParametro = texto.Substring(a + 1, c - a - 1);
-            scriptAttack = GameObject.Find(primeiroParametro).GetComponent<Attack>();
+            scriptAttack = GameObject.Find(primeiroParametro)?.GetComponent<Attack>();
             if (GameObject.Find(primeiroParametro) && GameObject.Find(primeiroParametro).GetComponent<Player_movement>().canMove == true)
             {
                 scriptAttack.attack = true;
@@ -389,7 +389,7 @@ public class GameManager : MonoBehaviour
 
 
 
-            scriptDefender = GameObject.Find(primeiroParametro).GetComponent<Defender>();
+            scriptDefender = GameObject.Find(primeiroParametro)?.GetComponent<Defender>();
             if (GameObject.Find(primeiroParametro))
             {
                 scriptDefender.defend = segundoParametro;

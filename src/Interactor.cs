@@ -58,7 +58,10 @@ public class Interactor : MonoBehaviour
     }
     private void OnTriggerExit2D(Collider2D other)
     {
-        isInside = false;
+        if (other.tag == "Player")
+        {
+            isInside = false;
+        }
     }
 
 

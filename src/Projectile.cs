@@ -10,23 +10,24 @@ public class Projectile : MonoBehaviour
     void LateUpdate()
     {
         lifeTime -= Time.deltaTime;
-        // Directions 0 and 1 move along x, 2 and 3 along y; 0 and 3 pass a negative step, so
-        // MoveTowards moves away from the target point.
+        // Directions 0 and 1 move along x, 2 and 3 along y, toward a point one second's travel to the
+        // left or below; 0 and 3 pass a negative step, so MoveTowards moves away from that point:
+        // 0 goes right, 1 left, 2 down and 3 up.
         if (GetComponentInParent<Enemy>().Direction == 0)
         {
-            this.transform.position = Vector2.MoveTowards(transform.position, new Vector2(transform.position.x * -Time.deltaTime, transform.position.y), -speed * Time.deltaTime);
+            this.transform.position = Vector2.MoveTowards(transform.position, new Vector2(transform.position.x - speed, transform.position.y), -speed * Time.deltaTime);
         }
         if (GetComponentInParent<Enemy>().Direction == 1)
         {
-            this.transform.position = Vector2.MoveTowards(transform.position, new Vector2(transform.position.x * Time.deltaTime, transform.position.y), speed * Time.deltaTime);
+            this.transform.position = Vector2.MoveTowards(transform.position, new Vector2(transform.position.x - speed, transform.position.y), speed * Time.deltaTime);
         }
         if (GetComponentInParent<Enemy>().Direction == 2)
         {
-            this.transform.position = Vector2.MoveTowards(transform.position, new Vector2(transform.position.x, transform.position.y * Time.deltaTime), speed * Time.deltaTime);
+            this.transform.position = Vector2.MoveTowards(transform.position, new Vector2(transform.position.x, transform.position.y - speed), speed * Time.deltaTime);
         }
         if (GetComponentInParent<Enemy>().Direction == 3)
         {
-            this.transform.position = Vector2.MoveTowards(transform.position, new Vector2(transform.position.x, transform.position.y * -Time.deltaTime), -speed * Time.deltaTime);
+            this.transform.position = Vector2.MoveTowards(transform.position, new Vector2(transform.position.x, transform.position.y - speed), -speed * Time.deltaTime);
         }
         // lifeTime counts down every frame, and the projectile is destroyed once it reaches zero.
         if (lifeTime <= 0)

@@ -14,6 +14,7 @@ public class Projectile_To_Target : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     { 
+        targetPlayer = this.GetComponentInParent<ShootingEnemy>().direction;
         this.gameObject.transform.LookAt(targetPlayer);
         // The target is the robot position that the parent ShootingEnemy captured at its own
         // Start, not where the robot is now.
@@ -33,7 +34,7 @@ public class Projectile_To_Target : MonoBehaviour
         }
 
         // Moves along the unit direction at speed units per second.
-        transform.position += new Vector3(positionToTarget.x, positionToTarget.y, transform.position.z) * speed * Time.deltaTime;
+        transform.position += new Vector3(positionToTarget.x, positionToTarget.y, 0) * speed * Time.deltaTime;
         thisObjectPos = transform.position;
     }
 

@@ -36,9 +36,8 @@ public class SpawnEnemies : MonoBehaviour
     {
         getCount = GameObject.FindGameObjectsWithTag("Enemy");
         currentEnemies = getCount.Length;
-        // The check uses <=, so one more enemy can spawn when the count already equals maxEnemies;
-        // with 2 this allows up to 3.
-        if (currentEnemies <= maxEnemies && timer >= instantiateTime)
+        // A new enemy spawns only while the count is below maxEnemies.
+        if (currentEnemies < maxEnemies && timer >= instantiateTime)
         {
             min = new Vector2(minGO.transform.position.x, minGO.transform.position.y);
             max = new Vector2(maxGO.transform.position.x, maxGO.transform.position.y);

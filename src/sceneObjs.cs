@@ -27,7 +27,7 @@ public class sceneObjs : MonoBehaviour
         cameraPrincipal.GetComponent<CameraEdge>().minX = 23;
         cameraPrincipal.GetComponent<CameraEdge>().maxX = 69f;
         cameraPrincipal.GetComponent<CameraEdge>().minY = 12.2f;
-        cameraPrincipal.GetComponent<CameraEdge>().maxX = 70f;
+        cameraPrincipal.GetComponent<CameraEdge>().maxY = 70f;
 
     }
 }

@@ -41,14 +41,14 @@ public class CameraTests
         CameraEdge edge = cam.GetComponent<CameraEdge>();
         Assert.True(edge.enabled);
         Assert.False(follow.enabled);
-        Assert.Equal((23f, 70f, 12.2f), (edge.minX, edge.maxX, edge.minY));
+        Assert.Equal((23f, 69f, 12.2f, 70f), (edge.minX, edge.maxX, edge.minY, edge.maxY));
 
         robo.transform.position = new Vector3(50, 50, 0);
         Host.MoveMouse(new Vector3(Screen.width - 1, Screen.height / 2, 0));
         Host.Run(1);
         Assert.Equal(33f, cam.transform.position.x, 0.01f);
         Host.Run(10);
-        Assert.Equal(70f, cam.transform.position.x, 0.01f);
+        Assert.Equal(69f, cam.transform.position.x, 0.01f);
     }
 
     [Fact]

@@ -67,7 +67,7 @@ public class CutsceneTests
         (fim.sparks, fim.fadeBlack, fim.textoFinal) = (new GameObject(), new GameObject(), new GameObject());
         fim.fadeBlack.AddComponent<Animator>();
         fim.textoFinal.AddComponent<Text>();
-        Ate(ref t, 1.6f);
+        Ate(ref t, 1.7f);
         Assert.Equal("Você é o hacker??", fim.falaRobot.text);
         Ate(ref t, 150);
         Assert.Equal("MenuInicial", SceneManager.GetActiveScene().name);

@@ -23,9 +23,9 @@ public class EnemyTests
         esquerda.transform.position = new Vector3(5, 0, 0);
         (esquerda.Direction, esquerda.shotCooldown, esquerda.projectile) = (1, 1, Tiro<Projectile>(2));
         Enemy direita = new GameObject("e2") { tag = "Enemy" }.AddComponent<Enemy>();
-        direita.transform.position = new Vector3(5, 10, 0);
+        direita.transform.position = new Vector3(-5, 10, 0);
         (direita.Direction, direita.shotCooldown, direita.projectile) = (0, 10, esquerda.projectile);
-        Cena.Objeto("parede", 7, 10).tag = "Wall";
+        Cena.Objeto("parede", -3, 10).tag = "Wall";
 
         Host.Run(1.05f);
         Transform tiro = esquerda.transform.GetChild(0);
@@ -39,7 +39,7 @@ public class EnemyTests
 
         Host.Run(6.3f);
         Assert.Equal(1, direita.transform.childCount);
-        Assert.True(direita.transform.GetChild(0).position.x > 5);
+        Assert.True(direita.transform.GetChild(0).position.x > -5);
         Host.Run(1);
         Assert.Equal(0, direita.transform.childCount);
     }
@@ -53,6 +53,7 @@ public class EnemyTests
         (atirador.shotCooldown, atirador.projectile) = (100, Tiro<Projectile_To_Target>(5));
         Host.Run(1.6f);
         Transform tiro = atirador.transform.GetChild(0);
+        Assert.Equal(new Vector3(0.6f, 0.8f, 0), tiro.forward);
         Host.Run(0.3f);
         Assert.Equal(4f / 3, tiro.position.y / tiro.position.x, 0.01f);
         Host.Run(0.5f);
@@ -77,9 +78,9 @@ public class EnemyTests
         Assert.Equal(1, contagem.currentEnemies);
         Host.Run(5);
         GameObject[] inimigos = GameObject.FindGameObjectsWithTag("Enemy");
-        Assert.Equal(spawner.maxEnemies + 1, contagem.currentEnemies);
+        Assert.Equal(spawner.maxEnemies, contagem.currentEnemies);
         Assert.All(inimigos, i => Assert.True(i.transform.position.x >= 0 && i.transform.position.x <= 10 && i.transform.position.y <= 5));
-        Assert.Equal(4, spawner.transform.childCount);
+        Assert.Equal(2, spawner.transform.childCount);
         Assert.NotNull(spawner.GetComponentInChildren<ParticleSystem>());
     }
 }

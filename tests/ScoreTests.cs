@@ -92,15 +92,15 @@ public class ScoreTests
         fim.endGameMenu.SetActive(false);
         fim.playersToEnd = 2;
         fim.gameObject.AddComponent<EndGame>().num_Players = 2;
-        Host.Run(2.1f);
+        Host.Run(0.5f);
 
         robo.transform.position = Vector3.zero;
-        Host.Run(1);
-        formiga.transform.position = Vector3.zero;
+        Host.Run(0.5f);
+        robo.transform.position = new Vector3(10, 0, 0);
+        Host.Frame();
+        robo.transform.position = Vector3.zero;
         Host.Run(0.5f);
         Assert.False(fim.endGameMenu.activeSelf);
-        formiga.transform.position = new Vector3(20, 0, 0);
-        Host.Run(2.5f);
         formiga.transform.position = Vector3.zero;
         Host.Frame();
         Assert.True(fim.endGameMenu.activeSelf);
