@@ -25,9 +25,9 @@ public class Cinematic_before : MonoBehaviour
     {
 
         yield return new WaitForSeconds(1);
-        robot.AddForce((transform.right * 375f));
-        formiga.AddForce((transform.right * 400f));
-        lutador.AddForce((transform.right * -300f));
+        robot.AddForce(transform.right * 375f);
+        formiga.AddForce(transform.right * 400f);
+        lutador.AddForce(transform.right * -300f);
         StartCoroutine(paradosAi());
     }
 

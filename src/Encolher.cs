@@ -26,7 +26,7 @@ public class Encolher : MonoBehaviour
 
         // The encolhido flag stops a second shrink: each shrink needs a grow from Crescer in
         // between.
-        if (encolher & !encolhido)
+        if (encolher && !encolhido)
         {
             // Dividing by 1.5 here and multiplying by 1.5 in Crescer restores the original size.
             gameObject.transform.localScale = new Vector3(gameObject.transform.localScale.x / 1.5f, gameObject.transform.localScale.y / 1.5f, gameObject.transform.localScale.z);

@@ -255,11 +255,11 @@ public class GameManager : MonoBehaviour
             // Distance is clamped to -10..10 and added to the current x. For example,
             // andar(robo,15) from x=2 targets x=12.
             float moveDis = float.Parse(texto.Substring(b + 1, c - b - 1));
-            if (Convert.ToSingle(moveDis) > 10)
+            if (moveDis > 10)
             {
                 moveDis = 10;
             }
-            if (Convert.ToSingle(moveDis) < -10)
+            if (moveDis < -10)
             {
                 moveDis = -10;
             }

@@ -18,7 +18,7 @@ public class OnClicked : MonoBehaviour
     {
         if (Input.GetMouseButtonDown(0)) // pressed
         {
-            Vector2 pos = (Vector2)Camera.main.ScreenToWorldPoint(Input.mousePosition);
+            Vector2 pos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
             // A zero-direction raycast from the mouse point returns the collider that contains
             // that point.
             RaycastHit2D hit2d = Physics2D.Raycast(pos, Vector2.zero);
