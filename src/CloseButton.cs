@@ -47,7 +47,7 @@ public class CloseButton : MonoBehaviour, IPointerClickHandler, IPointerEnterHan
 
     IEnumerator Esperar(float tempo)
     {
-        yield return new WaitForSeconds(1);
+        yield return new WaitForSeconds(tempo);
         objeto_fechar.SetActive(false);
     }
 
