@@ -7,10 +7,8 @@ public class Projectile_To_Target : MonoBehaviour
     public float speed = 1f;
     public float lifeTime = 10f;
     private Vector2 targetPlayer;
-    private Vector2 directionToPlayer;
     private Vector2 thisObjectPos;
     [SerializeField] private Vector2 normalizeDirection;
-    private Vector2 positionToTarget;
     // Start is called before the first frame update
     void Start()
     { 
@@ -18,23 +16,21 @@ public class Projectile_To_Target : MonoBehaviour
         this.gameObject.transform.LookAt(targetPlayer);
         // The target is the robot position that the parent ShootingEnemy captured at its own
         // Start, not where the robot is now.
-        directionToPlayer = this.GetComponentInParent<ShootingEnemy>().direction;
-        normalizeDirection = directionToPlayer - new Vector2(transform.position.x, transform.position.y);
+        normalizeDirection = targetPlayer - new Vector2(transform.position.x, transform.position.y);
         normalizeDirection.Normalize();
-        positionToTarget = new Vector2(normalizeDirection.x, normalizeDirection.y);
     }
     void Update()
     {
         currentTime += Time.deltaTime;
         // Because the position is float, this exact match with the target point rarely holds, so
         // the lifetime is what usually removes the projectile.
-        if (currentTime >= lifeTime || thisObjectPos == directionToPlayer)
+        if (currentTime >= lifeTime || thisObjectPos == targetPlayer)
         {
             Destroy(this.gameObject);
         }
 
         // Moves along the unit direction at speed units per second.
-        transform.position += new Vector3(positionToTarget.x, positionToTarget.y, 0) * speed * Time.deltaTime;
+        transform.position += new Vector3(normalizeDirection.x, normalizeDirection.y, 0) * speed * Time.deltaTime;
         thisObjectPos = transform.position;
     }
 
