@@ -46,11 +46,9 @@ public class Dialog : MonoBehaviour
 
     void Ativa_DesativaUI(bool VouF)
     {
-        int a = 0;
         foreach (GameObject item in GuardaUI)
         {
-            GuardaUI[a].SetActive(VouF);
-            a++;
+            item.SetActive(VouF);
         }
     }
     /// <summary>

@@ -9,22 +9,18 @@ public class HabilitaDesabilitaUI : MonoBehaviour
     /// </summary>
     public void DesativaUI(){
     
-        int i = 0;
-        foreach(GameObject gameo in objeto_desabilita)
+        foreach(GameObject objeto in objeto_desabilita)
         {
-        objeto_desabilita[i].SetActive(false);
-        i++;
+        objeto.SetActive(false);
         }
     
     }
 
     public void AtivaUI(){
     
-        int i = 0;
-        foreach(GameObject gameo in objeto_desabilita)
+        foreach(GameObject objeto in objeto_desabilita)
         {
-        objeto_desabilita[i].SetActive(true);
-        i++;
+        objeto.SetActive(true);
         }
     
     }
